@@ -4,7 +4,6 @@ namespace WSSCClient
 	using System.Web;
 
     using Microsoft.Web.Services2;
-	using Microsoft.Web.Services2.Messaging;
     using Microsoft.Web.Services2.Security;
     using Microsoft.Web.Services2.Security.Tokens;
     using Microsoft.Web.Services2.Security.X509;

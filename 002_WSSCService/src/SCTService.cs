@@ -3,7 +3,6 @@ using System.Web;
 using System.Web.Services;
 using System.Xml;
 using Microsoft.Web.Services2;
-using Microsoft.Web.Services2.Messaging;
 using Microsoft.Web.Services2.Security;
 using Microsoft.Web.Services2.Security.Tokens;
 

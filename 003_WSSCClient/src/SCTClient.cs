@@ -2,8 +2,6 @@ using System;
 using System.Web.Services.Protocols;
 using System.Xml.Serialization;
 using Microsoft.Web.Services2;
-using Microsoft.Web.Services2.Addressing;
-using Microsoft.Web.Services2.Messaging;
 using Microsoft.Web.Services2.Security;
 using Microsoft.Web.Services2.Security.Tokens;
 
