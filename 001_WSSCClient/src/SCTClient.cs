@@ -20,20 +20,20 @@ namespace WSSCClient
             X509CertificateStore store = 
            		 X509CertificateStore.LocalMachineStore("My");
 			store.OpenRead();    
-            X509CertificateCollection certs1 = store.FindCertificateBySubjectString("IXWSSCClient");
-			X509SecurityToken x509SecurityToken1 = new X509SecurityToken(certs1[0]);
-            X509CertificateCollection certs2 = store.FindCertificateBySubjectString("WSSCServer");
-			X509SecurityToken x509SecurityToken2 = new X509SecurityToken(certs2[0]);
+            X509CertificateCollection clientCerts = store.FindCertificateBySubjectString("IXWSSCClient");
+			X509SecurityToken clientToken = new X509SecurityToken(clientCerts[0]);
+            X509CertificateCollection serverCerts = store.FindCertificateBySubjectString("WSSCServer");
+			X509SecurityToken serverToken = new X509SecurityToken(serverCerts[0]);
 
 			SecurityContextToken scToken = 
-						stsClient.IssueSecurityContextTokenAuthenticated(x509SecurityToken1,
-																		  x509SecurityToken2);
+						stsClient.IssueSecurityContextTokenAuthenticated(clientToken,
+																		  serverToken);
 
 			int total_ms = 0;
 
 			for (int i = 0; i < 10; i++)
 			{
-				DateTime temp = DateTime.Now;
+				DateTime start = DateTime.Now;
 
 				for (int j = 0; j < 50; j++)
 				{
@@ -51,11 +51,11 @@ namespace WSSCClient
 					string output = wsscClient.SecureEcho(input);
 				}
 
-				DateTime temp1 = DateTime.Now;
-				TimeSpan duration = temp1 - temp;
-			    int totalms = (int)duration.TotalMilliseconds;
-				Console.WriteLine("Duration: " + totalms + " ms");
-				total_ms = total_ms + totalms;
+				DateTime end = DateTime.Now;
+				TimeSpan duration = end - start;
+			    int ms = (int)duration.TotalMilliseconds;
+				Console.WriteLine("Duration: " + ms + " ms");
+				total_ms = total_ms + ms;
 
 			}
 
