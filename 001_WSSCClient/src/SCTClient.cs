@@ -18,7 +18,7 @@ namespace WSSCClient
             SecurityContextTokenServiceClient stsClient = new SecurityContextTokenServiceClient(new Uri("http://localhost/WSSCService/SCTService.asmx"));
    
             X509CertificateStore store = 
-           		 X509CertificateStore.LocalMachineStore("My");
+           		 X509CertificateStore.LocalMachineStore(X509CertificateStore.MyStore);
 			store.OpenRead();    
             X509CertificateCollection clientCerts = store.FindCertificateBySubjectString("IXWSSCClient");
 			X509SecurityToken clientToken = new X509SecurityToken(clientCerts[0]);
