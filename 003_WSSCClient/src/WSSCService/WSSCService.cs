@@ -10,13 +10,13 @@ namespace WSSCClient.WSSCService {
         
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/SecureEcho", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string SecureEcho(string input) {
-            object[] results = this.Invoke("SecureEcho", new object[1] {
+            object[] results = this.Invoke("SecureEcho", new object[] {
                         input});
             return ((string)(results[0]));
         }
         
         public System.IAsyncResult BeginSecureEcho(string input, System.AsyncCallback callback, object asyncState) {
-            return this.BeginInvoke("SecureEcho", new object[1] {
+            return this.BeginInvoke("SecureEcho", new object[] {
                         input}, callback, asyncState);
         }
         
@@ -37,13 +37,13 @@ namespace WSSCClient.WSSCService {
         
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/SecureEcho", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string SecureEcho(string input) {
-            object[] results = this.Invoke("SecureEcho", new object[1] {
+            object[] results = this.Invoke("SecureEcho", new object[] {
                         input});
             return ((string)(results[0]));
         }
         
         public System.IAsyncResult BeginSecureEcho(string input, System.AsyncCallback callback, object asyncState) {
-            return this.BeginInvoke("SecureEcho", new object[1] {
+            return this.BeginInvoke("SecureEcho", new object[] {
                         input}, callback, asyncState);
         }
         
