@@ -1,9 +1,12 @@
-namespace WSSClient {using System;
+namespace WSSClient {
+	using System;
 
-using Microsoft.Web.Services2.Security.X509;
-using Microsoft.Web.Services2.Security.Tokens;
-using Microsoft.Web.Services2;
-using Microsoft.Web.Services2.Security;    public class SecureClient {
+	using Microsoft.Web.Services2.Security.X509;
+	using Microsoft.Web.Services2.Security.Tokens;
+	using Microsoft.Web.Services2;
+	using Microsoft.Web.Services2.Security;
+
+	public class SecureClient {
 		static string data = "0123456789012345678901234567890123456789012345678901234567890123456789012345678901234567890123456789";
 
 		[STAThread]
