@@ -1,6 +1,5 @@
 namespace WSSClient.WSSService {using System.Diagnostics;using System.Xml.Serialization;using System;using System.Web.Services.Protocols;using System.Web.Services;using System.ComponentModel;using Microsoft.Web.Services2;
 
-#line 13 
 [System.Diagnostics.DebuggerStepThroughAttribute()]
 [System.ComponentModel.DesignerCategoryAttribute("code")]
 [System.Web.Services.WebServiceBindingAttribute(Name="SecureServiceSoap", Namespace="http://tempuri.org/")]
@@ -11,7 +10,6 @@ public class SecureServiceWse : Microsoft.Web.Services2.WebServicesClientProtoco
     }
     
 
-    #line 22 
 [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/SecureEcho", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
     public string SecureEcho(string input) {
         object[] results = this.Invoke("SecureEcho", new object[] {
@@ -29,9 +27,7 @@ public class SecureServiceWse : Microsoft.Web.Services2.WebServicesClientProtoco
         return ((string)(results[0]));
     }
 }
-#line default 
 
-#line 13 
 [System.Diagnostics.DebuggerStepThroughAttribute()]
 [System.ComponentModel.DesignerCategoryAttribute("code")]
 [System.Web.Services.WebServiceBindingAttribute(Name="SecureServiceSoap", Namespace="http://tempuri.org/")]
@@ -42,7 +38,6 @@ public class SecureService : System.Web.Services.Protocols.SoapHttpClientProtoco
     }
     
 
-    #line 22 
 [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/SecureEcho", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
     public string SecureEcho(string input) {
         object[] results = this.Invoke("SecureEcho", new object[] {
@@ -61,5 +56,4 @@ public class SecureService : System.Web.Services.Protocols.SoapHttpClientProtoco
     }
 }
 
-#line default 
 }
