@@ -1,4 +1,11 @@
-namespace WSSClient.WSSService {using System.Diagnostics;using System.Xml.Serialization;using System;using System.Web.Services.Protocols;using System.Web.Services;using System.ComponentModel;using Microsoft.Web.Services2;
+namespace WSSClient.WSSService {
+    using System.Diagnostics;
+    using System.Xml.Serialization;
+    using System;
+    using System.Web.Services.Protocols;
+    using System.Web.Services;
+    using System.ComponentModel;
+    using Microsoft.Web.Services2;
 
 [System.Diagnostics.DebuggerStepThroughAttribute()]
 [System.ComponentModel.DesignerCategoryAttribute("code")]
