@@ -48,7 +48,7 @@ namespace WSSCClient
 					reqContext.Security.Elements.Add(new EncryptedData(dkToken));
 
 					string input = "0123456789012345678901234567890123456789012345678901234567890123456789012345678901234567890123456789";
-					string output = wsscClient.SecureEcho(input);
+					wsscClient.SecureEcho(input);
 				}
 
 				DateTime end = DateTime.Now;

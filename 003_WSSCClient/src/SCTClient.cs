@@ -17,7 +17,7 @@ namespace WSSCClient {
 
 			X509CertificateStore store = X509CertificateStore.LocalMachineStore(
 				X509CertificateStore.MyStore);
-			bool didOpen = store.OpenRead();
+			store.OpenRead();
 
 			// create client Token
 			X509CertificateCollection clientCert = store.FindCertificateBySubjectString("IXWSSCClient");
@@ -47,7 +47,7 @@ namespace WSSCClient {
 						MessageSignature(k));
 					req_cxt.Security.Elements.Add(new EncryptedData
 						(k));
-					string s = service.SecureEcho(data);
+					service.SecureEcho(data);
 				}
 				DateTime end = DateTime.Now;
 				TimeSpan duration = end-start;

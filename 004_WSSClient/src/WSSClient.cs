@@ -12,7 +12,7 @@ namespace WSSClient {
 		[STAThread]
 		static void Main(string[] args) {
 			X509CertificateStore store = X509CertificateStore.LocalMachineStore( X509CertificateStore.MyStore );
-			bool opened = store.OpenRead();
+			store.OpenRead();
 					
 			// client has a cert - used to identify sender to server
 			X509CertificateCollection senderCertificate = store.FindCertificateBySubjectString("IXWSSCClient");
@@ -34,7 +34,7 @@ namespace WSSClient {
 					requestContext.Security.Tokens.Add(senderToken);
 					requestContext.Security.Elements.Add(new MessageSignature(senderToken));			
 					requestContext.Security.Elements.Add(new EncryptedData(recipientToken));
-					string ret = s.SecureEcho(msg);				
+					s.SecureEcho(msg);				
 				}
 				DateTime end = DateTime.Now;
 				TimeSpan duration = end - start;
