@@ -23,23 +23,22 @@ namespace WSSClient {
 			X509SecurityToken recipientToken = new X509SecurityToken(recipientCertificate[0]);
 
 			double totalDuration = 0.0;
-			string msg = data;
 			for(int i=0; i<10; i++)
 			{
 				DateTime start = DateTime.Now;
 				for(int j=0; j<100; j++)
 				{
-					WSSService.SecureServiceWse s = new WSSClient.WSSService.SecureServiceWse();
-					SoapContext requestContext = s.RequestSoapContext;
+					WSSService.SecureServiceWse service = new WSSClient.WSSService.SecureServiceWse();
+					SoapContext requestContext = service.RequestSoapContext;
 					requestContext.Security.Tokens.Add(senderToken);
 					requestContext.Security.Elements.Add(new MessageSignature(senderToken));			
 					requestContext.Security.Elements.Add(new EncryptedData(recipientToken));
-					s.SecureEcho(msg);				
+					service.SecureEcho(data);				
 				}
 				DateTime end = DateTime.Now;
 				TimeSpan duration = end - start;
 				double ms = duration.TotalMilliseconds;
-				Console.WriteLine("Duration: " + duration.Hours + ":"+ duration.Minutes + ":"+ duration.Seconds + ":"+ duration.Milliseconds + " Ticks: " + duration.Ticks + " for String of size " + msg.Length);
+				Console.WriteLine("Duration: " + duration.Hours + ":"+ duration.Minutes + ":"+ duration.Seconds + ":"+ duration.Milliseconds + " Ticks: " + duration.Ticks + " for String of size " + data.Length);
 				totalDuration += ms;
 			}
 			Console.WriteLine();
